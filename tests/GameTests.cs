@@ -56,6 +56,8 @@ public class GameTests {
 		Load("menu");
 		Equal("Выбрать уровень; Продолжить; Помощь; Настройки; Выйти; Язык; ", Labels());
 		Null(Find("ru").GetComponent<menucontrol>().back.text);
+		Click("en");
+		Equal("EN", PlayerPrefs.GetString("lang"));
 	}
 
 	[Fact]

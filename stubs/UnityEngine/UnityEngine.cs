@@ -108,7 +108,7 @@ namespace UnityEngine {
 	public static class Time { public static float fixedDeltaTime = 0.02f; }
 	public static class Screen { public static bool showCursor; }
 
-	// The host sets the axes, and clicks at mousePosition.
+	// Set by the host.
 	public static class Input {
 		public static Hashtable axes = new Hashtable();
 		public static Vector3 mousePosition;
