@@ -14,7 +14,7 @@ namespace Biker{
 		public float wheelOffset;
 		private Vector3 frontStart;
 		private Vector3 backStart;
-		private float rotation1, rotation2;
+		private float frontRotation, backRotation;
 		private float speed;
 
 		public ParticleSystem Effect;
@@ -27,8 +27,8 @@ namespace Biker{
 
 		void Start () {
 			wheelRadius = frontWheel.radius;
-			frontStart = new Vector3(frontWheelC.localPosition.x, frontWheelC.localPosition.y, frontWheelC.localPosition.z);
-			backStart = new Vector3(backWheelC.localPosition.x, backWheelC.localPosition.y, backWheelC.localPosition.z);
+			frontStart = frontWheelC.localPosition;
+			backStart = backWheelC.localPosition;
 		}
 		
 		void FixedUpdate () {
@@ -55,27 +55,27 @@ namespace Biker{
 				Effect.Emit(4);
 			}
 
-			WheelHit Hit;
-			Vector3 position1 = new Vector3(frontWheelC.localPosition.x,frontWheelC.localPosition.y,frontWheelC.localPosition.z);
-			if (frontWheel.GetGroundHit(out Hit)) {
-				position1.y -= (Vector3.Dot(frontWheelC.position-Hit.point, transform.up)-wheelRadius);
+			WheelHit hit;
+			Vector3 position = frontWheelC.localPosition;
+			if (frontWheel.GetGroundHit(out hit)) {
+				position.y -= (Vector3.Dot(frontWheelC.position-hit.point, transform.up)-wheelRadius);
 			} else {
-				position1.y = frontStart.y - wheelOffset;
+				position.y = frontStart.y - wheelOffset;
 			}
-			frontWheelC.localPosition = position1;
+			frontWheelC.localPosition = position;
 			float time = Time.fixedDeltaTime;
-			rotation1 = Mathf.Repeat(rotation1 + time  * frontWheel.rpm * 360f/80f, 360f);
-			frontWheelC.localEulerAngles = new Vector3(0f, 0f, -rotation1);
+			frontRotation = Mathf.Repeat(frontRotation + time * frontWheel.rpm * 360f/80f, 360f);
+			frontWheelC.localEulerAngles = new Vector3(0f, 0f, -frontRotation);
 
-			position1 = new Vector3(backWheelC.localPosition.x,backWheelC.localPosition.y,backWheelC.localPosition.z);
-			if (backWheel.GetGroundHit(out Hit)) {
-				position1.y -= (Vector3.Dot(backWheelC.position-Hit.point, transform.up)-wheelRadius);
+			position = backWheelC.localPosition;
+			if (backWheel.GetGroundHit(out hit)) {
+				position.y -= (Vector3.Dot(backWheelC.position-hit.point, transform.up)-wheelRadius);
 			} else {
-				position1.y = backStart.y - wheelOffset;
+				position.y = backStart.y - wheelOffset;
 			}
-			backWheelC.localPosition = position1;
-			rotation2 = Mathf.Repeat(rotation2 + time * backWheel.rpm * 360f/80f, 360f);
-			backWheelC.localEulerAngles = new Vector3(0f, 0f, -rotation2);
+			backWheelC.localPosition = position;
+			backRotation = Mathf.Repeat(backRotation + time * backWheel.rpm * 360f/80f, 360f);
+			backWheelC.localEulerAngles = new Vector3(0f, 0f, -backRotation);
 		}
 
 		public void forward() {
