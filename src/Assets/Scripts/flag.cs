@@ -19,9 +19,7 @@ namespace Biker{
 		}
 
 		public void Save(){
-			int level2 = 0;
-			level2 = PlayerPrefs.GetInt ("level");
-			if (level2 < level) {
+			if (PlayerPrefs.GetInt ("level") < level) {
 				PlayerPrefs.SetInt ("level", level);
 			}
 			print ("Saved");
