@@ -16,7 +16,7 @@ public class RebuildMeshOnWake : MonoBehaviour
 		if(t.GetComponent<pb_Object>())
 			t.GetComponent<pb_Object>().Verify();
 
-		foreach(Transform tt in t)
-			ReconstructMeshRecursive(tt);
+		foreach(Transform child in t)
+			ReconstructMeshRecursive(child);
 	}
 }
