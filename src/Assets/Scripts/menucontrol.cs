@@ -17,11 +17,11 @@ public class menucontrol : MonoBehaviour {
 	public bool ru = false;
 	public bool en = false;
 
-	private bool state = true;
+	private bool available = true;
 	void Start () {
 		Screen.showCursor = true;
 		if (continueGame && PlayerPrefs.GetInt("level") <= 0) {
-			state = false;
+			available = false;
 			renderer.material.color = Color.grey;
 		}
 		if (PlayerPrefs.GetString ("lang") == "RU") {
@@ -62,12 +62,12 @@ public class menucontrol : MonoBehaviour {
 
 
 	void OnMouseEnter(){
-		if (state) {
+		if (available) {
 			gameObject.renderer.material.color = Color.gray;
 		}
 	}
 	void OnMouseExit(){
-		if (state) {
+		if (available) {
 			gameObject.renderer.material.color = Color.white;
 		}
 	}
